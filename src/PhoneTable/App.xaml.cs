@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Navigation;
 using Microsoft.Phone.Controls;
 using Microsoft.Phone.Shell;
-using Microsoft.Phone.Info;
 using System.Net.NetworkInformation;
 using System.Windows.Controls;
 using PhoneTable.ViewModel;
