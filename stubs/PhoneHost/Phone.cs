@@ -125,7 +125,6 @@ namespace PhoneHost
             IEnumerable<object> children;
             switch (element)
             {
-                case Button _: children = Enumerable.Empty<object>(); break;
                 case ContentControl control: children = new[] { control.Content }; break;
                 case StackPanel panel: children = panel.Children; break;
                 case Pivot pivot: children = pivot.Items; break;
